@@ -1,0 +1,78 @@
+using UnityEngine;
+
+public class GoalKeeper : MonoBehaviour {
+    private float m_fTime;
+
+    private float m_fBatControl;
+    private int m_bControlBat;
+
+
+    public GameObject LowBatLeft;
+    public GameObject LowBatRight;
+    public GameObject HighBatLeft;
+    public GameObject HighBatRight;
+    
+    public PackedSprite GKSprite;
+
+
+    public void Init() {
+        m_fTime = 0;
+        GKSprite.PlayAnim(0);
+
+        m_fBatControl = 0;
+        m_bControlBat = 0;
+        ShowBat();
+    }
+
+	void Update () {
+
+        m_fTime += Time.deltaTime;
+
+        if (m_fTime - m_fBatControl > 1)
+        {
+            ShowBat();
+            m_fBatControl = m_fTime;
+        }
+	}
+
+    public void ShowBat()
+    {
+        switch (m_bControlBat)
+        {
+            case 0: 
+                LowBatLeft.gameObject.active = true;
+                HighBatLeft.gameObject.active = false;    
+                LowBatRight.gameObject.active = false;
+                HighBatRight.gameObject.active = false;
+                GKSprite.PlayAnim(0);
+                m_bControlBat = 1;
+                break;
+            case 1:
+                LowBatLeft.gameObject.active = false;
+                HighBatLeft.gameObject.active = true;
+                LowBatRight.gameObject.active = false;
+                HighBatRight.gameObject.active = false;
+                GKSprite.PlayAnim(1);
+                m_bControlBat = 2;
+                break;
+            case 2:
+                LowBatLeft.gameObject.active = false;
+                HighBatLeft.gameObject.active = false;
+                LowBatRight.gameObject.active = true;
+                HighBatRight.gameObject.active = false;
+                GKSprite.PlayAnim(2);
+                m_bControlBat = 3;
+                break;
+            case 3:
+                LowBatLeft.gameObject.active = false;
+                HighBatLeft.gameObject.active = false;
+                LowBatRight.gameObject.active = false;
+                HighBatRight.gameObject.active = true;
+                GKSprite.PlayAnim(3);
+                m_bControlBat = 0;
+                break;
+
+        }
+
+     }
+}

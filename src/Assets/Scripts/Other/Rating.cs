@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Rating : MonoBehaviour
+{	
+	public void OpenLink()
+	{
+		Application.OpenURL(Config.RatingIDAndroid);	
+		FlurryAndroid.logEvent("ratingGameStatus");
+	}
+
+}

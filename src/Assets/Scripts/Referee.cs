@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class Referee : MonoBehaviour {
+    // Variaveis e Trajetoria
+    public Transform[] Path;
+    public int Direction;
+    public float Speed = 2;
+    
+    public void StartReferee()
+    {
+        iTween.MoveTo(gameObject,
+        iTween.Hash("path", Path,          // Caminho 
+                    "speed", 5.0f,       // Velocidade                                                                                                                                                                                                                                                
+                    "movetopath", false,
+                    "easetype", iTween.EaseType.linear,
+        "looptype", iTween.LoopType.pingPong
+        ));
+    }
+    
+    public void StopReferee()
+    {
+        iTween.Stop();
+    }
+    
+    public void PauseReferee()
+    {
+        iTween.Pause();
+    }
+    
+    public void ResumeReferee()
+    {
+        iTween.Resume();
+    }
+}
