@@ -821,7 +821,7 @@ public class SeasonController : MonoBehaviour {
 		
 		if(m_iTotal > iMatchValue)
 		{
-			int result = iSeasonValue - iMatch + m_iTotal;
+			int result = iSeasonValue - iMatchValue + m_iTotal;
 			PlayerPrefs.SetInt("S"+iSeason,result);
 			PlayerPrefs.SetInt("S"+iSeason+"M"+iMatch,m_iTotal);
 			m_bHighScore = true;

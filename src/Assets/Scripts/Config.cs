@@ -65,10 +65,38 @@ public class Config {
 	//Idiomas disponiveis no jogo
 	public enum eLANGUAGE 
 	{
-		PORTUGUESE,
 		ENGLISH,
+		PORTUGUESE,
 		SPANISH
 	}
+	
+	//Progresso do jogador nas temporadas
+	public enum ePROGRESSION
+	{
+		NOSEASON,
+		SEASON1,
+		SEASON2,
+		SEASON3,
+		SEASON4,
+		SEASON5
+	}
+	
+	//Partidas de cada temporada
+	public enum eMATCHES
+	{
+		MATCH0,
+		MATCH1
+	}
+	
+	public static int TOTALSEASONS = 5;
+	public static int TOTALMATCHES = 10;
+	
+	//Posicao da lista de temporadas
+	public static float PANELSEASON1 = 0f;
+	public static float PANELSEASON2 = 0.25f;
+	public static float PANELSEASON3 = 0.5f;
+	public static float PANELSEASON4 = 0.75f;
+	public static float PANELSEASON5 = 1f;
 	
 	//Link para a avaliacao do jogo na loja de cada pais
 	public static string RatingIDAndroid = "market://details?id=com.bratevex.penguinsrevenge";

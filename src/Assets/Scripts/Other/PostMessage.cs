@@ -30,6 +30,16 @@ public class PostMessage : MonoBehaviour
 	
 		void Start () 
 	{	
+		FacebookBinding.loginSucceededEvent += OnFacebookLogin;
+		FacebookBinding.receivedUsernameEvent += OnFacebookReceivedUsername;
+		TwitterBinding.loginSucceededEvent += OnTwitterLogin;
+	}
+	
+	void OnDestroy ()
+	{
+		FacebookBinding.loginSucceededEvent -= OnFacebookLogin;
+		FacebookBinding.receivedUsernameEvent -= OnFacebookReceivedUsername;
+		TwitterBinding.loginSucceededEvent -= OnTwitterLogin;
 	}
 	
 	private void OnFacebookLogin()
