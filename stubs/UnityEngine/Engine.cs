@@ -68,6 +68,11 @@ namespace UnityEngine
 
 		public static void LoadLevel(int index)
 		{
+			if (index < 0 || index >= s_listLevelBuilders.Count)
+			{
+				Print("[Application] no level " + index);
+				return;
+			}
 			foreach (GameObject go in s_listObjects.ToArray())
 				if (!go.m_bKeep)
 					Destroy(go);
@@ -168,11 +173,16 @@ namespace UnityEngine
 			}
 			catch (TargetInvocationException e)
 			{
-				string error = mb.GetType().Name + "." + name + ": " + e.InnerException.GetType().Name + ": " + e.InnerException.Message;
-				Errors.Add(error);
-				Print("[Exception] " + error);
+				Report(mb, name, e.InnerException);
 			}
 			return true;
+		}
+
+		static void Report(MonoBehaviour mb, string name, Exception e)
+		{
+			string error = mb.GetType().Name + "." + name + ": " + e.GetType().Name + ": " + e.Message;
+			Errors.Add(error);
+			Print("[Exception] " + error);
 		}
 
 		internal static void Invoke(MonoBehaviour mb, string method, float time)
@@ -189,7 +199,15 @@ namespace UnityEngine
 
 		static bool Advance(Routine routine)
 		{
-			if (!routine.Steps.MoveNext()) return false;
+			try
+			{
+				if (!routine.Steps.MoveNext()) return false;
+			}
+			catch (Exception e)
+			{
+				Report(routine.Owner, "coroutine", e);
+				return false;
+			}
 			WaitForSeconds wait = routine.Steps.Current as WaitForSeconds;
 			routine.WakeAt = Time.time + (wait != null ? wait.m_fSeconds : 0);
 			return true;

@@ -69,9 +69,11 @@ namespace UnityEngine
 			transform = AddComponent<Transform>();
 		}
 
-		public T AddComponent<T>() where T : Component, new()
+		public T AddComponent<T>() where T : Component, new() { return (T)AddComponent(typeof(T)); }
+
+		public Component AddComponent(Type componentType)
 		{
-			T component = new T();
+			Component component = (Component)Activator.CreateInstance(componentType);
 			component.m_goOwner = this;
 			m_listComponents.Add(component);
 			Engine.Added(component);
