@@ -109,7 +109,7 @@ public static class Levels
 
 		foreach (string product in new[] { "season45", "kidsmode", "extrashot", "secondextrashot", "noads", "doublescore" })
 		{
-			BuyButton buy = Fill(Add<BuyButton>("Buy" + product));
+			BuyButton buy = Fill(Add<BuyButton>("BuyButton." + product));
 			buy.ProductID = product;
 			buy.Store = store;
 			buy.StoreAndroid = storeAndroid;
@@ -187,6 +187,7 @@ public static class Levels
 		referee.Path[0].position = new Vector3(-4, 0.5f, 0);
 		referee.Path[1].position = new Vector3(4, 0.5f, 0);
 		referee.transform.position = referee.Path[0].position;
+		referee.gameObject.AddComponent<Collider>();
 
 		foreach (string tag in FieldTags)
 			Obj(tag, field, tag).AddComponent<Collider>().isTrigger = Array.IndexOf(TriggerTags, tag) >= 0;

@@ -3,7 +3,7 @@ public enum AdMobAndroidAd { phone320x50 }
 
 public static class AdMobAndroid
 {
-	public static bool BannerShown { get; private set; }
+	public static bool BannerShown;
 
 	public static void init(string publisherId) { UnityEngine.Engine.Print("[AdMob] init"); }
 

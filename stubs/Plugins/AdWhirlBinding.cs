@@ -1,7 +1,7 @@
 // Stand-in for the AdWhirl Android plug-in (AdWhirlBinding): no ad network, one banner shown or none.
 public static class AdWhirlBinding
 {
-	public static bool BannerShown { get; private set; }
+	public static bool BannerShown;
 
 	public static void createBanner(float xPos, float yPos)
 	{

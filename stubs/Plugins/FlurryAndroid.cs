@@ -4,7 +4,7 @@ using System.Linq;
 
 public static class FlurryAndroid
 {
-	public static bool InSession { get; private set; }
+	public static bool InSession;
 	public static List<string> Events = new List<string>();
 
 	public static void onStartSession(string apiKey)

@@ -9,7 +9,7 @@ public static class FacebookBinding
 	public static Action loginSucceededEvent;
 	public static Action<string> receivedUsernameEvent;
 
-	public static bool LoggedIn { get; private set; }
+	public static bool LoggedIn;
 
 	public static void login()
 	{
@@ -38,7 +38,7 @@ public static class TwitterBinding
 
 	public static Action loginSucceededEvent;
 
-	public static bool LoggedIn { get; private set; }
+	public static bool LoggedIn;
 
 	public static void showOauthLoginDialog()
 	{
