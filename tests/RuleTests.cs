@@ -22,6 +22,7 @@ public class RuleTests : GameTest
 		Assert.Equal(shots, Shots);
 		Goal();
 		Assert.Equal(score, Text("SeasonController.Score"));
+		Assert.Equal(score, PlayerPrefs.GetInt("S1M1").ToString());
 	}
 
 	[Theory]
