@@ -193,6 +193,9 @@ public class JobTests : GameTest
 		Assert.True(Obj("TouchInput").active);
 		Assert.Equal("0:01", Text("Match.TimeNumber"));
 		Assert.True(Obj("MoveText.TutorialText").active);
+		Assert.True(Obj("HighBatLeft").active && !Obj("LowBatLeft").active);
+		Do("wait 1");
+		Assert.True(Obj("LowBatRight").active && !Obj("HighBatLeft").active);
 		Vector3 refereeAt = Obj("Referee").transform.position;
 		Shoot();
 		Assert.True(Velocity.z > 11);

@@ -163,6 +163,8 @@ public class RuleTests : GameTest
 	{
 		ToMatch(5, 1, ("Language", iLanguage));
 		Assert.Equal(loading, Text("LanguageSeason5.Loading"));
+		Do("enter Goal", "wait 12", "send PostMessage LoginMessageFacebook");
+		Assert.StartsWith(iLanguage == 1 ? "Marquei 900 na Partida 1 Temporada 5" : "I just scored 900 on Match 1 Season 5", Text("PostMessage.MensagemFacebook"));
 		Do("send MusicPlayer MuteOnLoadingPause", "wait 0.5");
 		Assert.Equal(iLanguage == 1, Shown("Language.BrasilAtivate"));
 		Assert.Equal(iLanguage == 0, Shown("Language.UsaAtivate"));
