@@ -118,7 +118,7 @@ public static class Player
 		foreach (Component c in go.GetComponents<Component>())
 		{
 			string state =
-				c is SpriteText ? "\"" + ((SpriteText)c).Text + "\"" :
+				c is SpriteText ? "\"" + (((SpriteText)c).Text ?? "").Replace("\n", " ") + "\"" :
 				c is PackedSprite ? "animation " + ((PackedSprite)c).CurAnimName :
 				c is UIStateToggleBtn ? "state " + ((UIStateToggleBtn)c).StateNum :
 				c is UIScrollList ? "position " + ((UIScrollList)c).ScrollPosition :
@@ -126,7 +126,7 @@ public static class Player
 				c is LensFlare ? "brightness " + ((LensFlare)c).brightness :
 				c is Camera ? "aspect " + ((Camera)c).aspect :
 				c is AudioSource ? AudioState((AudioSource)c) : null;
-			if (c is SpriteRoot && ((SpriteRoot)c).IsHidden()) state += ", hidden";
+			if (c is SpriteRoot) state = (state == null ? "" : state + ", ") + (((SpriteRoot)c).IsHidden() ? "hidden" : "shown");
 			if (!(c is Transform)) Console.WriteLine("  " + c.GetType().Name + (state == null ? "" : ": " + state));
 		}
 	}

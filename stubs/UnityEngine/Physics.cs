@@ -36,7 +36,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Vector3 point;
-		public Collider collider;
 	}
 
 	public class Camera : Behaviour
@@ -65,7 +64,7 @@ namespace UnityEngine
 			foreach (GameObject go in Engine.s_listObjects)
 				if (go.active && go.collider != null && (layerMask & (1 << go.layer)) != 0)
 				{
-					hit = new RaycastHit { point = new Vector3(ray.origin.x, go.transform.position.y, ray.origin.z), collider = go.collider };
+					hit = new RaycastHit { point = new Vector3(ray.origin.x, go.transform.position.y, ray.origin.z) };
 					return true;
 				}
 			hit = new RaycastHit();

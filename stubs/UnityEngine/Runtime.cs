@@ -169,7 +169,6 @@ namespace UnityEngine
 		public bool loop { get; set; }
 		public bool mute { get; set; }
 		public float pitch { get; set; } = 1;
-		public AudioClip LastOneShot { get; private set; }
 
 		// A clip that does not loop stops after its length (in real time)
 		public bool isPlaying { get { return m_bPlaying && (loop || clip == null || Engine.s_fRealTime - m_fStarted < clip.length); } }
@@ -182,6 +181,6 @@ namespace UnityEngine
 
 		public void Stop() { m_bPlaying = false; }
 		public void Pause() { m_bPlaying = false; }
-		public void PlayOneShot(AudioClip clip) { LastOneShot = clip; }
+		public void PlayOneShot(AudioClip clip) { }
 	}
 }
