@@ -205,4 +205,13 @@ public class RuleTests : GameTest
 		Do("exit StickyZone", "wait 0.2");
 		Assert.True(Velocity.magnitude / fSticky > 0.7f);
 	}
+
+	[Fact]
+	public void SignInAfterComingBackToASeasonIsAnsweredOnce()
+	{
+		ToMatch(1, 1);
+		Do("send MusicPlayer MuteOnLoadingPause", "wait 0.5", "send 11 Selection", "wait 1.5", "send PostMessage LoginMessageFacebook");
+		Assert.Single(Engine.Output, line => line == "[AdWhirl] banner at 0,0");
+		Assert.Equal("Pat", Text("PostMessage.UserFacebook"));
+	}
 }

@@ -217,7 +217,9 @@ namespace UnityEngine
 		public static void Touch(GameObject other, bool begin)
 		{
 			GameObject puck = GameObject.FindGameObjectWithTag("Puck");
-			if (begin)
+			if (other.collider == null)
+				Print(other.name + " has no collider");
+			else if (begin)
 				s_listContacts.Add(new Contact { Puck = puck, Other = other });
 			else
 				foreach (Contact c in s_listContacts)
