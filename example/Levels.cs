@@ -66,7 +66,7 @@ public static class Levels
 
 	static void Splash()
 	{
-		Add<SplashScreen>("SplashScreen").PanelManager = Panels("PanelSplash", "PanelGame");
+		Add<SplashScreen>("SplashScreen").PanelManager = Panels("PanelGame");
 		Add<EventController>("EventController");
 		Add<HouseBanner>("HouseAdBannerLoader");
 	}
@@ -74,8 +74,7 @@ public static class Levels
 	static void MainMenu()
 	{
 		UIPanelManager panelManager = Panels("PanelMainMenu", "PanelSeasons", "PanelStory0", "PanelOptionStory", "PopupKidsMode",
-			"PanelShop", "PanelLoading", "Loading1", "PanelOptions", "PanelCredits", "PanelStory1", "PanelStory2", "PanelStory3",
-			"PanelStory4", "PanelStory5", "PanelStory6");
+			"PanelShop", "PanelLoading", "Loading1");
 		Add<PackedSprite>("Loading");
 		Add<SpriteText>("message");
 		Store store = Add<Store>("Store");
@@ -206,7 +205,7 @@ public static class Levels
 	static void Season(int iSeason)
 	{
 		UIPanelManager panelManager = Panels("GamePanel", "MessagePanel", "PanelGameStatus", "PopupDoubleScore", "PopupGame",
-			"PopupKidsMode", "PopupExtraShot1", "PopupExtraShot2", "PopupNoAds", "PanelLoad", "Loading", "PanelLoading");
+			"PopupKidsMode", "PopupExtraShot1", "PopupExtraShot2", "PanelLoad", "Loading", "PanelLoading");
 		GameObject.Find("Loading").AddComponent<PackedSprite>();
 		Add<SpriteText>("message");
 		Store store = Add<Store>("Store");
