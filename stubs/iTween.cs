@@ -3,6 +3,7 @@
 // delay, an easing, a loop type, a name and an oncomplete message sent to the moved object.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 
 public class iTween : MonoBehaviour
@@ -108,19 +109,26 @@ public class iTween : MonoBehaviour
 		target.transform.eulerAngles = new Vector3(0, (float)(Math.Atan2(d.x, d.z) * 180 / Math.PI), 0);
 	}
 
+	// Every tween of the level
+	static iTween[] Tweens()
+	{
+		List<iTween> tweens = new List<iTween>();
+		foreach (GameObject go in Engine.Objects)
+			tweens.AddRange(go.GetComponents<iTween>());
+		return tweens.ToArray();
+	}
+
 	public static void Stop()
 	{
-		foreach (GameObject go in Engine.Objects)
-			foreach (iTween tween in go.GetComponents<iTween>())
-				Destroy(tween);
+		foreach (iTween tween in Tweens())
+			Destroy(tween);
 	}
 
 	public static void StopByName(string name)
 	{
-		foreach (GameObject go in Engine.Objects)
-			foreach (iTween tween in go.GetComponents<iTween>())
-				if (tween.m_sName == name)
-					Destroy(tween);
+		foreach (iTween tween in Tweens())
+			if (tween.m_sName == name)
+				Destroy(tween);
 	}
 
 	public static void Pause() { SetPaused(true); }
@@ -128,9 +136,8 @@ public class iTween : MonoBehaviour
 
 	static void SetPaused(bool paused)
 	{
-		foreach (GameObject go in Engine.Objects)
-			foreach (iTween tween in go.GetComponents<iTween>())
-				tween.m_bPaused = paused;
+		foreach (iTween tween in Tweens())
+			tween.m_bPaused = paused;
 	}
 
 	static float Ease(EaseType type, float t)
