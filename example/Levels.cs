@@ -19,6 +19,7 @@ public static class Levels
 			int iSeason = s;
 			Engine.AddLevel("Season" + iSeason, () => Season(iSeason));
 		}
+		Engine.AddLevel("iTweenSamples", ITweenSamples);
 	}
 
 	static GameObject Obj(string name, GameObject parent = null, string tag = "Untagged")
@@ -262,5 +263,13 @@ public static class Levels
 		GameObject flare = Obj("Flare");
 		flare.AddComponent<LensFlare>();
 		flare.AddComponent<FlareScript>();
+	}
+
+	// iTween's sample scene: one object for each sample, named as its class
+	static void ITweenSamples()
+	{
+		Add<MoveSample>("MoveSample");
+		Add<RotateSample>("RotateSample");
+		Add<SampleInfo>("SampleInfo");
 	}
 }

@@ -84,7 +84,12 @@ public static class Player
 				break;
 			case "show":
 				if (rest == "") ShowLevel();
-				else if ((target = Find(rest)) != null) ShowObject(target);
+				else if ((target = Find(rest)) != null) ShowObject(target, "");
+				break;
+			case "level":
+				Application.LoadLevel(rest);
+				Engine.Frame();
+				if (Engine.LoadedLevel < 0 || Engine.LevelName(Engine.LoadedLevel) != rest) Engine.Print("no level " + rest);
 				break;
 			case "prefs":
 				foreach (string pref in PlayerPrefs.Lines())
@@ -111,9 +116,9 @@ public static class Player
 			Console.WriteLine("  gui " + control);
 	}
 
-	static void ShowObject(GameObject go)
+	static void ShowObject(GameObject go, string indent)
 	{
-		Console.WriteLine(go.name + " (" + go.tag + ") at " + go.transform.position + ", scale " + go.transform.localScale
+		Console.WriteLine(indent + go.name + " (" + go.tag + ") at " + go.transform.position + ", scale " + go.transform.localScale
 			+ ", turned " + go.transform.eulerAngles);
 		foreach (Component c in go.GetComponents<Component>())
 		{
@@ -125,10 +130,13 @@ public static class Player
 				c is Rigidbody ? "velocity " + ((Rigidbody)c).velocity :
 				c is LensFlare ? "brightness " + ((LensFlare)c).brightness :
 				c is Camera ? "aspect " + ((Camera)c).aspect :
-				c is AudioSource ? AudioState((AudioSource)c) : null;
+				c is AudioSource ? AudioState((AudioSource)c) :
+				c is Renderer ? (((Renderer)c).material.mainTexture == null ? "no texture" : "texture " + ((Renderer)c).material.mainTexture.name) : null;
 			if (c is SpriteRoot) state = (state == null ? "" : state + ", ") + (((SpriteRoot)c).IsHidden() ? "hidden" : "shown");
-			if (!(c is Transform)) Console.WriteLine("  " + c.GetType().Name + (state == null ? "" : ": " + state));
+			if (!(c is Transform)) Console.WriteLine(indent + "  " + c.GetType().Name + (state == null ? "" : ": " + state));
 		}
+		foreach (GameObject child in Engine.Objects.Where(o => o.transform.parent == go.transform))
+			ShowObject(child, indent + "    ");
 	}
 
 	static string AudioState(AudioSource source)

@@ -343,12 +343,8 @@ public class JobTests : GameTest
 	public void ITweenSamplesMoveTurnAndLink()
 	{
 		Start();
-		GameObject mover = new GameObject("MoveSample");
-		mover.AddComponent<MoveSample>();
-		GameObject turner = new GameObject("RotateSample");
-		turner.AddComponent<RotateSample>();
-		new GameObject("SampleInfo").AddComponent<SampleInfo>();
-		Do("wait 1.12");
+		Do("level iTweenSamples", "wait 1.12");
+		GameObject mover = Obj("MoveSample"), turner = Obj("RotateSample");
 		Assert.Equal(2, mover.transform.position.x, 1);
 		Do("wait 0.3");
 		Assert.Equal(90, turner.transform.eulerAngles.x, 0);
