@@ -89,7 +89,7 @@ public static class Player
 			case "level":
 				Application.LoadLevel(rest);
 				Engine.Frame();
-				if (Engine.LoadedLevel < 0 || Engine.LevelName(Engine.LoadedLevel) != rest) Engine.Print("no level " + rest);
+				if (Engine.LevelName(Engine.LoadedLevel) != rest) Engine.Print("no level " + rest);
 				break;
 			case "prefs":
 				foreach (string pref in PlayerPrefs.Lines())
