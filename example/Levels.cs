@@ -187,6 +187,7 @@ public static class Levels
 		referee.Path[0].position = new Vector3(-4, 0.5f, 0);
 		referee.Path[1].position = new Vector3(4, 0.5f, 0);
 		referee.transform.position = referee.Path[0].position;
+		referee.Speed = 5;
 		referee.gameObject.AddComponent<Collider>();
 
 		foreach (string tag in FieldTags)

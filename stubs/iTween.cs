@@ -118,9 +118,9 @@ public class iTween : MonoBehaviour
 		return tweens.ToArray();
 	}
 
-	public static void Stop()
+	public static void Stop(GameObject target)
 	{
-		foreach (iTween tween in Tweens())
+		foreach (iTween tween in target.GetComponents<iTween>())
 			Destroy(tween);
 	}
 
@@ -131,12 +131,12 @@ public class iTween : MonoBehaviour
 				Destroy(tween);
 	}
 
-	public static void Pause() { SetPaused(true); }
-	public static void Resume() { SetPaused(false); }
+	public static void Pause(GameObject target) { SetPaused(target, true); }
+	public static void Resume(GameObject target) { SetPaused(target, false); }
 
-	static void SetPaused(bool paused)
+	static void SetPaused(GameObject target, bool paused)
 	{
-		foreach (iTween tween in Tweens())
+		foreach (iTween tween in target.GetComponents<iTween>())
 			tween.m_bPaused = paused;
 	}
 

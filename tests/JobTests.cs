@@ -20,6 +20,12 @@ public class JobTests : GameTest
 		HouseBanner houseAd = Get<HouseBanner>("HouseAdBannerLoader");
 		Assert.True(houseAd.IsReady);
 		Assert.StartsWith("market://details?id=com.example.", houseAd.HouseAdLink);
+		// A new language fetches the list again: the empty line after its last game is never picked
+		for (int i = 0; i < 4; i++)
+		{
+			Do("send Language English", "wait 0.1");
+			Assert.True(houseAd.IsReady);
+		}
 	}
 
 	[Fact]
@@ -280,6 +286,15 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
+	public void ThirdGameOverWithKidsModeBoughtRetries()
+	{
+		ToMatch(1, 1, (Config.KidsMode, 2));
+		for (int i = 1; i <= 3; i++)
+			Do("enter EndZone", "wait 0.1", "exit EndZone", "wait 2.5");
+		Assert.Equal("GamePanel", Panel);
+	}
+
+	[Fact]
 	public void PauseStopsTheMatchAndTheMenuButtonGoesBack()
 	{
 		ToMatch(1, 1);
@@ -331,7 +346,7 @@ public class JobTests : GameTest
 		Do("send PostMessage PostMessageFacebook");
 		Assert.True(Printed("[Facebook] post: I just scored 800"));
 		Do("send PostMessage LoginMessageTwitter");
-		Assert.Equal("patpenguin ...", Text("PostMessage.UserTwitter"));
+		Assert.Equal("patpenguin", Text("PostMessage.UserTwitter"));
 		Do("send PostMessage LogoutMessageTwitter");
 		Assert.Equal(" ", Text("PostMessage.UserTwitter"));
 		Assert.False(TwitterBinding.LoggedIn);

@@ -552,7 +552,7 @@ public class SeasonController : MonoBehaviour {
 			SwitchMode();
 			PlayerPrefs.SetInt("GameOver",1);
 		}
-		else
+		if(PanelManager.CurrentPanel.name == "MessagePanel") // no popup was brought in
 		Retry();
 	}
 	

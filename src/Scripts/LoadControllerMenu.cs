@@ -92,7 +92,7 @@ public class LoadControllerMenu : MonoBehaviour {
 		if ( m_bMovedList ) 
 		{
 			ListSeason.ScrollPosition	= Mathf.Lerp( ListSeason.ScrollPosition, m_fPanelMoviment, 
-			                                         Time.fixedDeltaTime * 15 );
+			                                         Time.deltaTime * 15 );
 		}
 
 		if(PlayerPrefs.GetInt(Config.KidsMode, 0) == 0){
@@ -356,6 +356,7 @@ public class LoadControllerMenu : MonoBehaviour {
 		for (int x=1; x <= Config.TOTALSEASONS; x++) {
 			for (int i= 1; i <= Config.TOTALMATCHES; i++){
 				PlayerPrefs.DeleteKey("S" + x + "M" + i);
+				PlayerPrefs.DeleteKey("S" + x + "M" + i + "T");
 			}
 		}
 		FlurryAndroid.logEvent ("reset", false);

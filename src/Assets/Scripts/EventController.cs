@@ -59,7 +59,7 @@ public class EventController : MonoBehaviour {
 	void OnApplicationPause(bool pause)
 	{
 		//Funcao para pausar ou iniciar o flurry toda vez que o jogo for aberto ou fechado
-		if(m_bPaused != true)
+		if(pause)
 		{
 			//Termina Flurry Session
 			FlurryAndroid.onEndSession();
@@ -70,7 +70,7 @@ public class EventController : MonoBehaviour {
 			FlurryAndroid.onStartSession(Config.FlurryIDAndroid);
 		}
 		
-		m_bPaused = !m_bPaused;
+		m_bPaused = pause;
 	}
 	
 	//Termina o jogo

@@ -10,7 +10,7 @@ public class Referee : MonoBehaviour {
     {
         iTween.MoveTo(gameObject,
         iTween.Hash("path", Path,          // Caminho 
-                    "speed", 5.0f,       // Velocidade                                                                                                                                                                                                                                                
+                    "speed", Speed,      // Velocidade                                                                                                                                                                                                                                                
                     "movetopath", false,
                     "easetype", iTween.EaseType.linear,
         "looptype", iTween.LoopType.pingPong
@@ -19,16 +19,16 @@ public class Referee : MonoBehaviour {
     
     public void StopReferee()
     {
-        iTween.Stop();
+        iTween.Stop(gameObject);
     }
     
     public void PauseReferee()
     {
-        iTween.Pause();
+        iTween.Pause(gameObject);
     }
     
     public void ResumeReferee()
     {
-        iTween.Resume();
+        iTween.Resume(gameObject);
     }
 }

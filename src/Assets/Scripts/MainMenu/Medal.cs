@@ -54,9 +54,8 @@ public class Medal : MonoBehaviour {
         else if (Time.time - m_fTimeNow > 0.5f)
         {
             m_bMustUpdateByTime = true;
+            m_fTimeNow = Time.time;
         }
-
-        m_fTimeNow = Time.time;
 
         if (PlayerPrefs.GetInt("BuySeason45", 0) == 1) //Faz a troca no 45 caso compre
         {

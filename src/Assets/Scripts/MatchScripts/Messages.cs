@@ -21,7 +21,7 @@ public class Messages : MonoBehaviour
 
     public void StopGoal()
     {
-        iTween.Stop();
+        iTween.StopByName("Goal");
     }
 
 }

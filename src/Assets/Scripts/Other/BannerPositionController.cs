@@ -32,9 +32,11 @@ public class HouseBanner : MonoBehaviour
 
 		// wait until the download is done
 		yield return www;
+		if(www.error != null)
+			yield break;
 		
 		// Instance all games on array
-		string[] arraysGames = www.text.Split('\n');
+		string[] arraysGames = www.text.Split(new char[]{'\n'}, StringSplitOptions.RemoveEmptyEntries);
 		int iRand;
 		
 		string[] arraysAdParam;	

@@ -94,7 +94,7 @@ public class PostMessage : MonoBehaviour
 		if(m_iCaracterSpaceTwitter == -1)
 		{
 			m_iCaracterSpaceTwitter = Mathf.Min(10, m_sUserNameTwitter.Length);
-			m_sFirstNameUserTwitter = m_sUserNameTwitter.Substring(0,m_iCaracterSpaceTwitter) + " ...";
+			m_sFirstNameUserTwitter = m_sUserNameTwitter.Substring(0,m_iCaracterSpaceTwitter) + (m_iCaracterSpaceTwitter < m_sUserNameTwitter.Length ? " ..." : "");
 		}
 		
 		else

@@ -50,8 +50,8 @@ public class LanguageSeason4 : MonoBehaviour {
 			
 			//New trasnlation season4
 			TutorialS4M5.Text = "Pare";
-			Tutorial1S4M5.Text = "Puck";
-			Tutorial2S4M5.Text = "Fogo";
+			Tutorial1S4M5.Text = "Fogo";
+			Tutorial2S4M5.Text = "Puck";
 	
 			//Carregamento do jogo - S4
 			Loading.Text = "Carregando";
