@@ -92,10 +92,11 @@ public class JobTests : GameTest
 	[Fact]
 	public void ResetStartsTheMenuFromTheBeginning()
 	{
-		ToMenu(("LastSeason", 2), ("LastMatch", 5), ("S1M4", 900));
+		ToMenu(("LastSeason", 2), ("LastMatch", 5), ("S1M4", 900), ("S1", 900));
 		Do("send LoadControllerMenu Reset");
 		Assert.Equal(0, PlayerPrefs.GetInt("LastSeason"));
 		Assert.Equal(0, PlayerPrefs.GetInt("S1M4"));
+		Assert.Equal(0, PlayerPrefs.GetInt("S1"));
 		Do("send LoadControllerMenu SetStory", "wait 0.5");
 		Assert.Equal("PanelSeasons", Panel);
 		Assert.Equal(1, PlayerPrefs.GetInt("LastSeason"));

@@ -354,6 +354,7 @@ public class LoadControllerMenu : MonoBehaviour {
 		PlayerPrefs.SetInt("MenuFirstPanel", (int) Config.ePROGRESSION.NOSEASON);
 		PlayerPrefs.SetInt("Reseted", 1);
 		for (int x=1; x <= Config.TOTALSEASONS; x++) {
+			PlayerPrefs.DeleteKey("S" + x);
 			for (int i= 1; i <= Config.TOTALMATCHES; i++){
 				PlayerPrefs.DeleteKey("S" + x + "M" + i);
 				PlayerPrefs.DeleteKey("S" + x + "M" + i + "T");
