@@ -26,6 +26,7 @@ public class JobTests : GameTest
 			Do("send Language English", "wait 0.1");
 			Assert.True(houseAd.IsReady);
 		}
+		Assert.False(Printed("/pt-br/"));
 	}
 
 	[Fact]
