@@ -93,14 +93,6 @@ namespace UnityEngine
 			return m_listComponents.FindAll(c => c is T && !c.m_bDestroyed).ConvertAll(c => c as T).ToArray();
 		}
 
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in m_listComponents)
-				if (c.GetType().Name == type && !c.m_bDestroyed)
-					return c;
-			return null;
-		}
-
 		public void SendMessage(string methodName) { SendMessage(methodName, null); }
 
 		public void SendMessage(string methodName, object value)
@@ -155,7 +147,6 @@ namespace UnityEngine
 		public bool active { get { return m_goOwner.active; } set { m_goOwner.active = value; } }
 
 		public T GetComponent<T>() where T : class { return m_goOwner.GetComponent<T>(); }
-		public Component GetComponent(string type) { return m_goOwner.GetComponent(type); }
 
 		public AudioSource audio { get { return m_goOwner.audio; } }
 		public Rigidbody rigidbody { get { return m_goOwner.rigidbody; } }

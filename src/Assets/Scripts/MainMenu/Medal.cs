@@ -59,7 +59,7 @@ public class Medal : MonoBehaviour {
 
         if (PlayerPrefs.GetInt("BuySeason45", 0) == 1) //Faz a troca no 45 caso compre
         {
-            ((Trophy)GameObject.Find("Trophy41").GetComponent("Trophy")).CheckTrophy();
+            GameObject.Find("Trophy41").GetComponent<Trophy>().CheckTrophy();
             PlayerPrefs.SetInt("BuySeason45", 0);
         }
 
@@ -67,7 +67,7 @@ public class Medal : MonoBehaviour {
         {
             for (int i = 1; i <= 10; i++)
             {
-                ((Trophy)GameObject.Find("Trophy" + SeasonID + i).GetComponent("Trophy")).CheckTrophy();
+                GameObject.Find("Trophy" + SeasonID + i).GetComponent<Trophy>().CheckTrophy();
             }
             m_bMustUpdateByTime = false;
         }

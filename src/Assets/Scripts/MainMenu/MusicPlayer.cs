@@ -61,7 +61,7 @@ public class MusicPlayer : MonoBehaviour
     public void MuteOnLoading()
     {
         audio.mute = true;
-        ((SeasonController)GameObject.Find("SeasonController").GetComponent("SeasonController")).StopReferee();
+        GameObject.Find("SeasonController").GetComponent<SeasonController>().StopReferee();
         PanelManager.BringInImmediate("PanelLoad", UIPanelManager.MENU_DIRECTION.Forwards);
 
         if (PlayerPrefs.GetInt(Config.NoAds, 0) == 0)

@@ -10,7 +10,7 @@ public class SelectMatch : MonoBehaviour {
 
 	public void Selection()
     {
-        ((LoadControllerMenu)GameObject.Find("LoadControllerMenu").GetComponent("LoadControllerMenu")).SetSeasonAndMatch(MatchID, SeasonID);
+        GameObject.Find("LoadControllerMenu").GetComponent<LoadControllerMenu>().SetSeasonAndMatch(MatchID, SeasonID);
 
         Dictionary<string, string> Dic = new Dictionary<string, string>();
         Dic.Add("Matches", "Match " + MatchID);

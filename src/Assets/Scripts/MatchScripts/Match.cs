@@ -84,7 +84,7 @@ public class Match : MonoBehaviour {
         m_iRampScore = 0;
 
         //Passa no script Info a partida atual
-        ((GameInfoScript)GameObject.Find("GamePanel").GetComponent("GameInfoScript")).Init(MatchID, SeasonID);
+        GameObject.Find("GamePanel").GetComponent<GameInfoScript>().Init(MatchID, SeasonID);
 
         //Turn on the TouchInput
         Invoke("TrueTouchInput", 1.0f);
@@ -211,10 +211,10 @@ public class Match : MonoBehaviour {
 
         StopReferee();
 
-        ((SeasonController)GameObject.Find("SeasonController").GetComponent("SeasonController")).Goal(m_iShots, m_iTotalScoreZone, m_iRampScore, m_iGoalPostScore, m_iScoreTimeBonus, m_iNumberGameOver);
+        GameObject.Find("SeasonController").GetComponent<SeasonController>().Goal(m_iShots, m_iTotalScoreZone, m_iRampScore, m_iGoalPostScore, m_iScoreTimeBonus, m_iNumberGameOver);
 
         //Muda o pause para Retry and select
-        ((GameInfoScript)GameObject.Find("GamePanel").GetComponent("GameInfoScript")).showPause();
+        GameObject.Find("GamePanel").GetComponent<GameInfoScript>().showPause();
 
         FalseTouchInput();
     }
@@ -228,10 +228,10 @@ public class Match : MonoBehaviour {
 
         m_bGameOver = true;
 
-        ((SeasonController)GameObject.Find("SeasonController").GetComponent("SeasonController")).GameOver(m_iNumberGameOver);
+        GameObject.Find("SeasonController").GetComponent<SeasonController>().GameOver(m_iNumberGameOver);
 
         //Muda o pause para Retry and select
-        ((GameInfoScript)GameObject.Find("GamePanel").GetComponent("GameInfoScript")).showPause();
+        GameObject.Find("GamePanel").GetComponent<GameInfoScript>().showPause();
 
         FalseTouchInput();
     }
