@@ -51,7 +51,6 @@ namespace UnityEngine
 		public string tag { get; set; }
 		public int layer { get; set; }
 		public Transform transform { get; private set; }
-		public GameObject gameObject { get { return this; } }
 
 		public bool active
 		{

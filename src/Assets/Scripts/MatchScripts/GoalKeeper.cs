@@ -40,34 +40,34 @@ public class GoalKeeper : MonoBehaviour {
         switch (m_bControlBat)
         {
             case 0: 
-                LowBatLeft.gameObject.active = true;
-                HighBatLeft.gameObject.active = false;    
-                LowBatRight.gameObject.active = false;
-                HighBatRight.gameObject.active = false;
+                LowBatLeft.active = true;
+                HighBatLeft.active = false;    
+                LowBatRight.active = false;
+                HighBatRight.active = false;
                 GKSprite.PlayAnim(0);
                 m_bControlBat = 1;
                 break;
             case 1:
-                LowBatLeft.gameObject.active = false;
-                HighBatLeft.gameObject.active = true;
-                LowBatRight.gameObject.active = false;
-                HighBatRight.gameObject.active = false;
+                LowBatLeft.active = false;
+                HighBatLeft.active = true;
+                LowBatRight.active = false;
+                HighBatRight.active = false;
                 GKSprite.PlayAnim(1);
                 m_bControlBat = 2;
                 break;
             case 2:
-                LowBatLeft.gameObject.active = false;
-                HighBatLeft.gameObject.active = false;
-                LowBatRight.gameObject.active = true;
-                HighBatRight.gameObject.active = false;
+                LowBatLeft.active = false;
+                HighBatLeft.active = false;
+                LowBatRight.active = true;
+                HighBatRight.active = false;
                 GKSprite.PlayAnim(2);
                 m_bControlBat = 3;
                 break;
             case 3:
-                LowBatLeft.gameObject.active = false;
-                HighBatLeft.gameObject.active = false;
-                LowBatRight.gameObject.active = false;
-                HighBatRight.gameObject.active = true;
+                LowBatLeft.active = false;
+                HighBatLeft.active = false;
+                LowBatRight.active = false;
+                HighBatRight.active = true;
                 GKSprite.PlayAnim(3);
                 m_bControlBat = 0;
                 break;

@@ -245,7 +245,7 @@ public class Match : MonoBehaviour {
 
     public void TrueTouchInput()
     {
-        TouchInput.gameObject.active = true;
+        TouchInput.active = true;
     }
 
 
@@ -256,7 +256,7 @@ public class Match : MonoBehaviour {
 
     public void FalseTouchInput()
     {
-        TouchInput.gameObject.active = false;
+        TouchInput.active = false;
     }
 
     public void StartReferee()

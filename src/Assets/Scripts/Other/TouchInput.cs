@@ -129,8 +129,8 @@ public class TouchInput : MonoBehaviour
 					Vector3 backPosition = new Vector3(Puck.transform.position.x-m_v3Distance.x, 2, Puck.transform.position.z-m_v3Distance.z);
 					iTween.MoveUpdate(FrontTarget, targetPosition, 0);
 					iTween.MoveUpdate(BackTarget, backPosition, 0);
-					iTween.LookUpdate(FrontTarget.gameObject,gamePointer.transform.position,0);
-					iTween.LookUpdate(BackTarget.gameObject,gamePointer.transform.position,0);
+					iTween.LookUpdate(FrontTarget,gamePointer.transform.position,0);
+					iTween.LookUpdate(BackTarget,gamePointer.transform.position,0);
 				}
 			}
 		
