@@ -59,7 +59,7 @@ using UnityEngine;
 									}
 
 									//Chama o audio de efeito na colisão do PUCK utilizando os pinguins.
-									public void PlaWaterAudio ()
+									public void PlayWaterAudio ()
 									{
 										audio.PlayOneShot(WaterAudio);
 									}

@@ -438,7 +438,7 @@ public class MovePuck : MonoBehaviour
         {
             FlurryAndroid.logEvent("gameOverHole", false);
             FireEffect.transform.position = new Vector3(-13.28708f, 1.866034f, -35.95823f);
-            PlayAudio.PlaWaterAudio();
+            PlayAudio.PlayWaterAudio();
             WaterPuck.transform.position = new Vector3(collision.transform.position.x, 3, collision.transform.position.z);
             WaterPuck.PlayAnim(0);
             PlayAudio.PlayEndZoneAudio();
@@ -466,7 +466,7 @@ public class MovePuck : MonoBehaviour
         if(collision.gameObject.tag == "HoleCorner" && !m_bGameOver)
         {
             FireEffect.transform.position = new Vector3(-13.28708f, 1.866034f, -35.95823f);
-            PlayAudio.PlaWaterAudio();
+            PlayAudio.PlayWaterAudio();
             WaterPuck.transform.position = new Vector3(transform.position.x, 3, transform.position.z);
             WaterPuck.PlayAnim(0);
             PlayAudio.PlayEndZoneAudio();

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class AnimateTrophyGlow : MonoBehaviour {
-    private Vector3 m_vec3Rotarion;
+    private Vector3 m_vec3Rotation;
 
 	// Use this for initialization
 	void Start () {
@@ -13,7 +13,7 @@ public class AnimateTrophyGlow : MonoBehaviour {
 
     public void PlayAnimation()
     {
-        m_vec3Rotarion = new Vector3(0, 0, 360);
-        iTween.RotateAdd(gameObject, iTween.Hash("amount", m_vec3Rotarion, "speed", 5f, "looptype", iTween.LoopType.loop, "easetype", iTween.EaseType.linear));
+        m_vec3Rotation = new Vector3(0, 0, 360);
+        iTween.RotateAdd(gameObject, iTween.Hash("amount", m_vec3Rotation, "speed", 5f, "looptype", iTween.LoopType.loop, "easetype", iTween.EaseType.linear));
     }
 }

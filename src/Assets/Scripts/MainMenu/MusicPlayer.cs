@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class MusicPlayer : MonoBehaviour
 {
-    private int m_iisMusicOn;
+    private int m_iIsMusicOn;
     private bool m_bIsFirstMusic;
 
     public AudioClip OpeningSong;
@@ -15,7 +15,7 @@ public class MusicPlayer : MonoBehaviour
     void Start()
     {
         m_bIsFirstMusic = true;
-        m_iisMusicOn = PlayerPrefs.GetInt("IsMusicOn", 0);
+        m_iIsMusicOn = PlayerPrefs.GetInt("IsMusicOn", 0);
     }
 
     public void DefineMusic()
@@ -26,8 +26,8 @@ public class MusicPlayer : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        m_iisMusicOn = PlayerPrefs.GetInt("IsMusicOn");
-        if (m_iisMusicOn == 0)
+        m_iIsMusicOn = PlayerPrefs.GetInt("IsMusicOn");
+        if (m_iIsMusicOn == 0)
             PlayMusic();
         else
             audio.Stop();

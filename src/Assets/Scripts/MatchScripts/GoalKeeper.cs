@@ -4,7 +4,7 @@ public class GoalKeeper : MonoBehaviour {
     private float m_fTime;
 
     private float m_fBatControl;
-    private int m_bControlBat;
+    private int m_iControlBat;
 
 
     public GameObject LowBatLeft;
@@ -20,7 +20,7 @@ public class GoalKeeper : MonoBehaviour {
         GKSprite.PlayAnim(0);
 
         m_fBatControl = 0;
-        m_bControlBat = 0;
+        m_iControlBat = 0;
         ShowBat();
     }
 
@@ -37,7 +37,7 @@ public class GoalKeeper : MonoBehaviour {
 
     public void ShowBat()
     {
-        switch (m_bControlBat)
+        switch (m_iControlBat)
         {
             case 0: 
                 LowBatLeft.active = true;
@@ -45,7 +45,7 @@ public class GoalKeeper : MonoBehaviour {
                 LowBatRight.active = false;
                 HighBatRight.active = false;
                 GKSprite.PlayAnim(0);
-                m_bControlBat = 1;
+                m_iControlBat = 1;
                 break;
             case 1:
                 LowBatLeft.active = false;
@@ -53,7 +53,7 @@ public class GoalKeeper : MonoBehaviour {
                 LowBatRight.active = false;
                 HighBatRight.active = false;
                 GKSprite.PlayAnim(1);
-                m_bControlBat = 2;
+                m_iControlBat = 2;
                 break;
             case 2:
                 LowBatLeft.active = false;
@@ -61,7 +61,7 @@ public class GoalKeeper : MonoBehaviour {
                 LowBatRight.active = true;
                 HighBatRight.active = false;
                 GKSprite.PlayAnim(2);
-                m_bControlBat = 3;
+                m_iControlBat = 3;
                 break;
             case 3:
                 LowBatLeft.active = false;
@@ -69,7 +69,7 @@ public class GoalKeeper : MonoBehaviour {
                 LowBatRight.active = false;
                 HighBatRight.active = true;
                 GKSprite.PlayAnim(3);
-                m_bControlBat = 0;
+                m_iControlBat = 0;
                 break;
 
         }
