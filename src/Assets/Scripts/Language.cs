@@ -90,7 +90,7 @@ public class Language : MonoBehaviour
 	void Awake()
 	{
 		
-		if(PlayerPrefs.GetInt("Language", 0) == 0)
+		if(PlayerPrefs.GetInt("Language", (int) Config.eLANGUAGE.ENGLISH) == (int) Config.eLANGUAGE.ENGLISH)
 		{
 	    	GerenteProgramacao.Text = "Programming Manager";
 	    	GerenteProjetos.Text = "Project Manager";
@@ -162,7 +162,7 @@ public class Language : MonoBehaviour
 			PopupNoads.Text = "Want to buy Noads?";
 		}
 		
-		if(PlayerPrefs.GetInt("Language", 0) == 1)
+		if(PlayerPrefs.GetInt("Language", (int) Config.eLANGUAGE.ENGLISH) == (int) Config.eLANGUAGE.PORTUGUESE)
 		{
 	    	GerenteProgramacao.Text = "Gerente de P&D";
 	    	GerenteProjetos.Text = "Gerente do Projeto";
@@ -247,7 +247,7 @@ public class Language : MonoBehaviour
 	{
 		GameObject.Find("HouseAdBannerLoader").GetComponent<HouseBanner>().Start();
 		//Seta as preferencias do idioma do jogo
-		PlayerPrefs.SetInt("Language", 1);
+		PlayerPrefs.SetInt("Language", (int) Config.eLANGUAGE.PORTUGUESE);
 		//Altera as bandeiras de acordo com o idioma.
 		BrasilAtivate.Hide(false);
 		Brasil.Hide(true);
@@ -262,7 +262,7 @@ public class Language : MonoBehaviour
 	{
 		GameObject.Find("HouseAdBannerLoader").GetComponent<HouseBanner>().Start();
 		//Seta as preferencias do idioma do jogo
-		PlayerPrefs.SetInt("Language", 0);
+		PlayerPrefs.SetInt("Language", (int) Config.eLANGUAGE.ENGLISH);
 		//Altera as bandeiras de acordo com o idioma.
 		BrasilAtivate.Hide(true);
 		Brasil.Hide(false);

@@ -16,8 +16,8 @@ public class SplashScreen : MonoBehaviour {
 
 
         //Checa a lingua 
-        if (PlayerPrefs.GetInt("Language", 0) != 0 && PlayerPrefs.GetInt("Language", 0) != 1) {
-            PlayerPrefs.SetInt("Language", 0);
+        if (PlayerPrefs.GetInt("Language", (int) Config.eLANGUAGE.ENGLISH) != (int) Config.eLANGUAGE.ENGLISH && PlayerPrefs.GetInt("Language", (int) Config.eLANGUAGE.ENGLISH) != (int) Config.eLANGUAGE.PORTUGUESE) {
+            PlayerPrefs.SetInt("Language", (int) Config.eLANGUAGE.ENGLISH);
         }
         
         //Checa se as compras foram todas usadas

@@ -8,9 +8,9 @@ public class TranslateSkip : MonoBehaviour {
 
 	public void Init () {
         //No começo do jogo apenas
-	    if (PlayerPrefs.GetInt("Language", 0) == 0)
+	    if (PlayerPrefs.GetInt("Language", (int) Config.eLANGUAGE.ENGLISH) == (int) Config.eLANGUAGE.ENGLISH)
             GetComponent<SpriteText>().Text = "Next";
-        else if (PlayerPrefs.GetInt("Language", 0) == 1)
+        else if (PlayerPrefs.GetInt("Language", (int) Config.eLANGUAGE.ENGLISH) == (int) Config.eLANGUAGE.PORTUGUESE)
             GetComponent<SpriteText>().Text = "Proximo";
 	}
 }

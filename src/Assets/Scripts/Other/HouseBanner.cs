@@ -48,7 +48,7 @@ public class HouseBanner : MonoBehaviour
 
 		HouseAdLink = "market://details?id=" + arraysAdParam[1];	
 
-		if(PlayerPrefs.GetInt("Language", 0) == 0)
+		if(PlayerPrefs.GetInt("Language", (int) Config.eLANGUAGE.ENGLISH) == (int) Config.eLANGUAGE.ENGLISH)
 		{
 			www = new WWW ("http://ads.example/HouseAdBannersAndroid/en/"+ arraysAdParam[0] +"_"+ Config.Orientation +".png");
 		}

@@ -199,14 +199,14 @@ public class PostMessage : MonoBehaviour
 		m_iPostMatch	= InformationMatchComplete.getMatch();
 		
 		//EnglishPanel
-		if(PlayerPrefs.GetInt("Language", 0) == 0)
+		if(PlayerPrefs.GetInt("Language", (int) Config.eLANGUAGE.ENGLISH) == (int) Config.eLANGUAGE.ENGLISH)
 		{
 			m_sMessageFacebook = "I just scored " + m_iPostScore + " on Match " + m_iPostMatch + " Season " + m_iPostSeason + " on Penguin's Revenge. Come and try to beat my score!";
 			m_sMessageTwitter = "I just scored " + m_iPostScore + " on Match " + m_iPostMatch + " Season " + m_iPostSeason + " on #PenguinsRevenge. Come and try to beat my score!";
 		}
 		
 		//PortuguesePanel
-		if(PlayerPrefs.GetInt("Language", 0) == 1)
+		if(PlayerPrefs.GetInt("Language", (int) Config.eLANGUAGE.ENGLISH) == (int) Config.eLANGUAGE.PORTUGUESE)
 		{
 			m_sMessageFacebook = "Marquei " + m_iPostScore + " na Partida " + m_iPostMatch + " Temporada " + m_iPostSeason + " no Penguin's Revenge. Venha e tente bater meus pontos!";
 			m_sMessageTwitter = "Marquei " + m_iPostScore + " na Partida " + m_iPostMatch + " Temporada " + m_iPostSeason + " no #PenguinsRevenge. Venha e tente bater meus pontos!";

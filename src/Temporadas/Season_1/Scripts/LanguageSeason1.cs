@@ -27,7 +27,7 @@ public class LanguageSeason1: MonoBehaviour
 	{
 		
 			//Troca o idioma do jogo - S1
-		if(PlayerPrefs.GetInt("Language", 0) == 0)
+		if(PlayerPrefs.GetInt("Language", (int) Config.eLANGUAGE.ENGLISH) == (int) Config.eLANGUAGE.ENGLISH)
 		{
 	    	Tutorial1S1M1.Text = "DON'T STOP HERE";
 	    	Tutorial2S1M1.Text = "Make the goal";
@@ -48,7 +48,7 @@ public class LanguageSeason1: MonoBehaviour
 			PopupExtrashot2Season1.Text = "Want to buy Extra Shot? One extra shot on all matches.";			
 		}
 		
-		if(PlayerPrefs.GetInt("Language", 0) == 1)
+		if(PlayerPrefs.GetInt("Language", (int) Config.eLANGUAGE.ENGLISH) == (int) Config.eLANGUAGE.PORTUGUESE)
 		{
 	    	Tutorial1S1M1.Text = "Nao Pare aqui";
 	    	Tutorial2S1M1.Text = "Marque o gol";
@@ -81,7 +81,7 @@ public class LanguageSeason1: MonoBehaviour
 		Config.SelectedLanguage = Config.eLANGUAGE.PORTUGUESE;
 		
 		//Seta as preferencias do idioma do jogo
-		PlayerPrefs.SetInt("Language", 1);
+		PlayerPrefs.SetInt("Language", (int) Config.eLANGUAGE.PORTUGUESE);
 
 		//Atualiza o script de troca de texto
 		Awake();
@@ -94,7 +94,7 @@ public class LanguageSeason1: MonoBehaviour
 		Config.SelectedLanguage = Config.eLANGUAGE.ENGLISH;
 		
 		//Seta as preferencias do idioma do jogo
-		PlayerPrefs.SetInt("Language", 0);
+		PlayerPrefs.SetInt("Language", (int) Config.eLANGUAGE.ENGLISH);
 		
 		//Atualiza o script de troca de texto
 		Awake();

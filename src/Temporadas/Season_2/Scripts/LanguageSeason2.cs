@@ -18,7 +18,7 @@ public class LanguageSeason2 : MonoBehaviour {
 	{
 		
 			//Troca o idioma do jogo - S2
-		if(PlayerPrefs.GetInt("Language", 0) == 0)
+		if(PlayerPrefs.GetInt("Language", (int) Config.eLANGUAGE.ENGLISH) == (int) Config.eLANGUAGE.ENGLISH)
 		{
 	    	TutorialS2M1.Text = "ally";
 			Loading.Text = "Loading ...";
@@ -30,7 +30,7 @@ public class LanguageSeason2 : MonoBehaviour {
 			PopupExtrashot2Season2.Text = "Want to buy Extra Shot? One extra shot on all matches.";
 		}
 		
-		if(PlayerPrefs.GetInt("Language", 0) == 1)
+		if(PlayerPrefs.GetInt("Language", (int) Config.eLANGUAGE.ENGLISH) == (int) Config.eLANGUAGE.PORTUGUESE)
 		{
 	    	TutorialS2M1.Text = "aliado";
 			Loading.Text = "Carregando";
@@ -54,7 +54,7 @@ public class LanguageSeason2 : MonoBehaviour {
 		Config.SelectedLanguage = Config.eLANGUAGE.PORTUGUESE;
 		
 		//Seta as preferencias do idioma do jogo
-		PlayerPrefs.SetInt("Language", 1);
+		PlayerPrefs.SetInt("Language", (int) Config.eLANGUAGE.PORTUGUESE);
 
 		//Atualiza o script de troca de texto
 		Awake();
@@ -67,7 +67,7 @@ public class LanguageSeason2 : MonoBehaviour {
 		Config.SelectedLanguage = Config.eLANGUAGE.ENGLISH;
 		
 		//Seta as preferencias do idioma do jogo
-		PlayerPrefs.SetInt("Language", 0);
+		PlayerPrefs.SetInt("Language", (int) Config.eLANGUAGE.ENGLISH);
 		
 		//Atualiza o script de troca de texto
 		Awake();

@@ -16,7 +16,7 @@ public class LanguageSeason3 : MonoBehaviour {
 	{
 		
 			//Troca o idioma do jogo - S3
-		if(PlayerPrefs.GetInt("Language", 0) == 0)
+		if(PlayerPrefs.GetInt("Language", (int) Config.eLANGUAGE.ENGLISH) == (int) Config.eLANGUAGE.ENGLISH)
 		{
 			Loading.Text = "Loading ...";
 			
@@ -27,7 +27,7 @@ public class LanguageSeason3 : MonoBehaviour {
 			PopupExtrashot2Season3.Text = "Want to buy Extra Shot? One extra shot on all matches.";
 		}
 		
-		if(PlayerPrefs.GetInt("Language", 0) == 1)
+		if(PlayerPrefs.GetInt("Language", (int) Config.eLANGUAGE.ENGLISH) == (int) Config.eLANGUAGE.PORTUGUESE)
 		{
 			Loading.Text = "Carregando";
 			
@@ -50,7 +50,7 @@ public class LanguageSeason3 : MonoBehaviour {
 		Config.SelectedLanguage = Config.eLANGUAGE.PORTUGUESE;
 		
 		//Seta as preferencias do idioma do jogo
-		PlayerPrefs.SetInt("Language", 1);
+		PlayerPrefs.SetInt("Language", (int) Config.eLANGUAGE.PORTUGUESE);
 
 		//Atualiza o script de troca de texto
 		Awake();
@@ -63,7 +63,7 @@ public class LanguageSeason3 : MonoBehaviour {
 		Config.SelectedLanguage = Config.eLANGUAGE.ENGLISH;
 		
 		//Seta as preferencias do idioma do jogo
-		PlayerPrefs.SetInt("Language", 0);
+		PlayerPrefs.SetInt("Language", (int) Config.eLANGUAGE.ENGLISH);
 		
 		//Atualiza o script de troca de texto
 		Awake();

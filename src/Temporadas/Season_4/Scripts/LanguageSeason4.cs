@@ -23,7 +23,7 @@ public class LanguageSeason4 : MonoBehaviour {
 	void Awake()
 	{
 		
-		if(PlayerPrefs.GetInt("Language", 0) == 0)
+		if(PlayerPrefs.GetInt("Language", (int) Config.eLANGUAGE.ENGLISH) == (int) Config.eLANGUAGE.ENGLISH)
 		{
 			//Variavei dos creditos da tela de carregamento do jogo - S4	
 	    	TutorialS4M3.Text = "They shot for you!";
@@ -43,7 +43,7 @@ public class LanguageSeason4 : MonoBehaviour {
 			PopupExtrashot2Season4.Text = "Want to buy Extra Shot? One extra shot on all matches.";
 		}
 		
-		if(PlayerPrefs.GetInt("Language", 0) == 1)
+		if(PlayerPrefs.GetInt("Language", (int) Config.eLANGUAGE.ENGLISH) == (int) Config.eLANGUAGE.PORTUGUESE)
 		{
 			//Variavei dos creditos da tela de carregamento do jogo - S4
 	    	TutorialS4M3.Text = "Eles atiram para voce!";
@@ -77,7 +77,7 @@ public class LanguageSeason4 : MonoBehaviour {
 		
 		
 		//Seta as preferencias do idioma do jogo
-		PlayerPrefs.SetInt("Language", 1);
+		PlayerPrefs.SetInt("Language", (int) Config.eLANGUAGE.PORTUGUESE);
 
 		//Atualiza o script de troca de texto
 		Awake();
@@ -91,7 +91,7 @@ public class LanguageSeason4 : MonoBehaviour {
 		
 		
 		//Seta as preferencias do idioma do jogo
-		PlayerPrefs.SetInt("Language", 0);
+		PlayerPrefs.SetInt("Language", (int) Config.eLANGUAGE.ENGLISH);
 		
 		//Atualiza o script de troca de texto
 		Awake();
