@@ -74,7 +74,7 @@ public class LoadControllerMenu : MonoBehaviour {
 		SetPanel();		
 		Invoke("LoadPanel",0.01f);
 		PlayerPrefs.SetInt ("Reseted", 0);
-		if(PlayerPrefs.GetInt ("MenuFirstPanel", 0) >= 1)
+		if(PlayerPrefs.GetInt ("MenuFirstPanel", (int) Config.ePROGRESSION.NOSEASON) >= (int) Config.ePROGRESSION.SEASON1)
         {
 			Invoke("LoadPanel",0.01f);
 		}
@@ -127,7 +127,7 @@ public class LoadControllerMenu : MonoBehaviour {
 	
 	public void LoadStory()
 	{			
-		if (PlayerPrefs.GetInt ("LastSeason", (int) Config.ePROGRESSION.NOSEASON) == 0) {
+		if (PlayerPrefs.GetInt ("LastSeason", (int) Config.ePROGRESSION.NOSEASON) == (int) Config.ePROGRESSION.NOSEASON) {
 			m_sPanelToLoad = "PanelStory0";									//PanelStory0 - Panel null story.
 			if (PlayerPrefs.GetInt (Config.NoAds, 0) == 0) {
 				AdMobAndroid.destroyBanner();				//DESTROY-ADBANNER "Altura Bottom", "Largura Esquerda"
@@ -211,7 +211,7 @@ public class LoadControllerMenu : MonoBehaviour {
                 FrameBall4.Hide(false);
                 FrameBall5.Hide(true);
 
-				if(PlayerPrefs.GetInt ("LastSeason", (int) Config.ePROGRESSION.SEASON1) == 4 && 
+				if(PlayerPrefs.GetInt ("LastSeason", (int) Config.ePROGRESSION.SEASON1) == (int) Config.ePROGRESSION.SEASON4 && 
                     PlayerPrefs.GetInt ("LastMatch", (int) Config.eMATCHES.MATCH1) == (int) Config.eMATCHES.MATCH0) {
 					
 					Invoke("MenuBuySeason45", 0.1f);
@@ -421,7 +421,7 @@ public class LoadControllerMenu : MonoBehaviour {
 	
 	public void Navegator()
 	{
-		if (m_fPanelMoviment == 0 )
+		if (m_fPanelMoviment == Config.PANELSEASON1 )
 		{
 			FrameBall1.Hide(false);
 			FrameBall2.Hide(true);
@@ -429,7 +429,7 @@ public class LoadControllerMenu : MonoBehaviour {
 			FrameBall4.Hide(true);
 			FrameBall5.Hide(true);
 		}
-		if (m_fPanelMoviment == 0.25 )
+		if (m_fPanelMoviment == Config.PANELSEASON2 )
 		{
 			FrameBall1.Hide(true);
 			FrameBall2.Hide(false);
@@ -437,7 +437,7 @@ public class LoadControllerMenu : MonoBehaviour {
 			FrameBall4.Hide(true);
 			FrameBall5.Hide(true);
 		}
-		if (m_fPanelMoviment == 0.5 )
+		if (m_fPanelMoviment == Config.PANELSEASON3 )
 		{
 			FrameBall1.Hide(true);
 			FrameBall2.Hide(true);
@@ -445,7 +445,7 @@ public class LoadControllerMenu : MonoBehaviour {
 			FrameBall4.Hide(true);
 			FrameBall5.Hide(true);
 		}
-		if (m_fPanelMoviment == 0.75 )
+		if (m_fPanelMoviment == Config.PANELSEASON4 )
 		{
 			FrameBall1.Hide(true);
 			FrameBall2.Hide(true);
@@ -453,7 +453,7 @@ public class LoadControllerMenu : MonoBehaviour {
 			FrameBall4.Hide(false);
 			FrameBall5.Hide(true);
 		}
-		if (m_fPanelMoviment == 1 )
+		if (m_fPanelMoviment == Config.PANELSEASON5 )
 		{
 			FrameBall1.Hide(true);
 			FrameBall2.Hide(true);

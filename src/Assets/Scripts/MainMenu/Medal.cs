@@ -65,7 +65,7 @@ public class Medal : MonoBehaviour {
 
         if (m_bMustUpdateByTime)
         {
-            for (int i = 1; i <= 10; i++)
+            for (int i = 1; i <= Config.TOTALMATCHES; i++)
             {
                 GameObject.Find("Trophy" + SeasonID + i).GetComponent<Trophy>().CheckTrophy();
             }
@@ -82,28 +82,28 @@ public class Medal : MonoBehaviour {
 
     public void CheckMedal(int SeasonID)
     {
-        for (int i = 1; i <= 10; i++) 
+        for (int i = 1; i <= Config.TOTALMATCHES; i++) 
             if (PlayerPrefs.GetInt("S" + SeasonID + "M" + i + "T") == 0)
             {
                 MedalSprite.PlayAnim(0);
                 m_bMustUpdate = false;
                 return;
             }
-        for (int i = 1; i <= 10; i++)
+        for (int i = 1; i <= Config.TOTALMATCHES; i++)
             if (PlayerPrefs.GetInt("S" + SeasonID + "M" + i + "T") == 1)
             {
                 MedalSprite.PlayAnim(1);
                 m_bMustUpdate = false;
                 return;
             }
-        for (int i = 1; i <= 10; i++)
+        for (int i = 1; i <= Config.TOTALMATCHES; i++)
             if (PlayerPrefs.GetInt("S" + SeasonID + "M" + i + "T") == 2)
             {
                 MedalSprite.PlayAnim(2);
                 m_bMustUpdate = false;
                 return;
             }
-        for (int i = 1; i <= 10; i++)
+        for (int i = 1; i <= Config.TOTALMATCHES; i++)
             if (PlayerPrefs.GetInt("S" + SeasonID + "M" + i + "T") == 3)
             {
                 MedalSprite.PlayAnim(3);
