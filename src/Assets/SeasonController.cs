@@ -281,9 +281,7 @@ public class SeasonController : MonoBehaviour {
 		int iTrophy = 0;
 		int iAchievements = 0;
 		Dictionary<string, string> parameters = new Dictionary<string, string>();
-		parameters.Clear();
         Dictionary<string, string> achievements = new Dictionary<string, string>();
-        achievements.Clear();
         
         GameObject.Find("TrophyGlow").GetComponent<AnimateTrophyGlow>().PlayAnimation();
         

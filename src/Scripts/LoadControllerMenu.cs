@@ -368,7 +368,7 @@ public class LoadControllerMenu : MonoBehaviour {
 		PlayerPrefs.SetInt("MenuFirstPanel", iSeasonID);
 		PlayerPrefs.SetInt("Match", iMatchID);
 		PanelManager.BringInImmediate("Loading1", UIPanelManager.MENU_DIRECTION.Forwards);
-		Application.LoadLevel(iSeasonID = iSeasonID + 1 );
+		Application.LoadLevel(iSeasonID + 1);
 	}
 
 	public void CheckBuy()

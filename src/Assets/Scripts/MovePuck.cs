@@ -605,9 +605,6 @@ public class MovePuck : MonoBehaviour
     
     public void OnTriggerStay(Collider collision) 
     {   
-        Vector3 v3;
-        v3 = new Vector3();
-        
         if(!m_bGameOver)
         { 
             if(collision.gameObject.tag == "StickyZone")
@@ -634,7 +631,7 @@ public class MovePuck : MonoBehaviour
                     m_bFirePuck = true;
                     m_bFirePuckControl = true;
                     Puck.PlayAnim("FirePuck");
-                    v3 = Puck.transform.position;
+                    Vector3 v3 = Puck.transform.position;
                     v3.z += 0.7f;
                     v3.y += 5;
                     v3.x += -0.1f;
