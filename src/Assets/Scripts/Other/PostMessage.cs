@@ -57,7 +57,7 @@ public class PostMessage : MonoBehaviour
 
 	private void OnFacebookReceivedUsername(string result)
 	{
-		//VerificaÃ§ao de nome para diminuir string
+		//Verificaçao de nome para diminuir string
 		m_iCaracterSpaceFacebook = result.IndexOf(" ");	
 		if(m_iCaracterSpaceFacebook == -1)
 		{
@@ -89,7 +89,7 @@ public class PostMessage : MonoBehaviour
 		MensagemTwitter.Text = m_sMessageTwitter;
 		m_sUserNameTwitter = TwitterBinding.loggedInUsername();
 		
-		//VerificaÃ§ao de nome para diminuir string
+		//Verificaçao de nome para diminuir string
 		m_iCaracterSpaceTwitter = m_sUserNameTwitter.IndexOf(" ");	
 		if(m_iCaracterSpaceTwitter == -1)
 		{
