@@ -1,4 +1,4 @@
-// One test for each job of JOBS.md, driven from the start as a player would.
+// One test for each thing the game offers a player, driven from the start as a player would.
 using System.Linq;
 using UnityEngine;
 using Xunit;
